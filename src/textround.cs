@@ -1,0 +1,20 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class textround : MonoBehaviour
+{
+
+    private Text txt;
+
+    void Start()
+    {
+        txt = gameObject.GetComponent<Text>();
+
+    }
+    void Update()
+    {
+        // Rebuilt every frame, so round changes show immediately.
+        txt.text = "Round : " + game.round;
+    }
+
+}
