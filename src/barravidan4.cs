@@ -72,12 +72,12 @@ public class barravidan4 : MonoBehaviour
 		//POKEMONES DEL ENEMIGO
 
 
-		if(game2.palomitaenemy==1){
+		if(game4.palomitaenemy==1){
 			GUI.BeginGroup(new Rect(Screen.width - 600, Screen.height / 5 - 50, 100, 100));
 			GUI.Box(new Rect(0, 0, 100, 100), imagenvs44, imgvs44);
 			GUI.EndGroup();
 		}
-		if(game2.palomitaenemy==2){
+		if(game4.palomitaenemy==2){
 			GUI.BeginGroup(new Rect(Screen.width - 500, Screen.height / 5 - 50, 100, 100));
 			GUI.Box(new Rect(0, 0, 100, 100), imagenvs2, imgvs2);
 			GUI.EndGroup();
@@ -85,12 +85,12 @@ public class barravidan4 : MonoBehaviour
 
 		//POKEMONES DEL JUGADOR
 
-		if(game2.palomitawarrio==1){
+		if(game4.palomitawarrio==1){
 			GUI.BeginGroup(new Rect(Screen.width - 800, Screen.height / 5 - 50, 100, 100));
 			GUI.Box(new Rect(0, 0, 100, 100), imagenvs444, imgvs444);
 			GUI.EndGroup();
 		}
-		if(game2.palomitawarrio==2){
+		if(game4.palomitawarrio==2){
 			GUI.BeginGroup(new Rect(Screen.width - 900, Screen.height / 5 - 50, 100, 100));
 			GUI.Box(new Rect(0, 0, 100, 100), imagenvs4444, imgvs4444);
 			GUI.EndGroup();

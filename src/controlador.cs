@@ -461,9 +461,8 @@ public class controlador : MonoBehaviour
 		}
 
 		if(collision.gameObject.name=="PhotonShotMobile(Clone)"){
-			// This check uses cubriendo, which no shown code sets true, not cubrido like the melee
-			// checks.
-			if(caido==false && cubriendo==false && ataque3==false){
+			// The guard (cubrido) blocks it, as it blocks the melee hits.
+			if(caido==false && cubrido==false && ataque3==false){
 				ataque=false;
 				ataque2=false;
 				ataque3=false;

@@ -504,9 +504,8 @@ public class controlador2 : MonoBehaviour {
 
 		}
 
-		// The beam checks cubriendo rather than cubrido; nothing shown sets cubriendo, so the
-		// block does not stop it. It costs 30 and knocks the fighter down.
-		if (collision.gameObject.name == "ElectricBeam(Clone)" && !caido && !cubriendo && !ataque3)
+		// The guard blocks the beam too. It costs 30 and knocks the fighter down.
+		if (collision.gameObject.name == "ElectricBeam(Clone)" && !caido && !cubrido && !ataque3)
 		{
 			ataque = false;
 			ataque2 = false;

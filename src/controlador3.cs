@@ -619,10 +619,9 @@ public class controlador3 : MonoBehaviour
 
             barravida3.vida = barravida3.vida - 15;
         }
-        // This projectile guards with cubriendo rather than cubrido. cubriendo is only set false
-        // here, so this hit is never blocked. It costs 50 and sets bmover, which slides the
+        // The guard blocks this projectile too. It costs 50 and sets bmover, which slides the
         // fighter back for one second.
-        if (collision.gameObject.name == "BlackTrailMobile(Clone)" && !caido && !cubriendo && !ataque3)
+        if (collision.gameObject.name == "BlackTrailMobile(Clone)" && !caido && !cubrido && !ataque3)
         {
             ataque = false;
             ataque2 = false;

@@ -152,8 +152,8 @@ public class controlador4 : MonoBehaviour
         if (vida > 0)
         {
             // Win path. palomitawarrio is bumped once per round through the ganado latch, then the
-            // scene changes after 2 seconds. A second win loads scene 2, and a first win loads
-            // scene 8 and adds a round.
+            // scene changes after 2 seconds. A second win loads scene 2, and a first win reloads
+            // the fight (scene 9) and adds a round.
             if (enemy4.perdio)
             {
                 anim["idle"].speed = 3f;
@@ -182,7 +182,7 @@ public class controlador4 : MonoBehaviour
                     {
                         game4.round += 1;
                         game4.cadena = "YOU WIN";
-                        SceneManager.LoadScene(8);
+                        SceneManager.LoadScene(9);
                         tiempoperder = 0;
                     }
                 }                
@@ -506,9 +506,8 @@ public class controlador4 : MonoBehaviour
             vida -= 15;
             barravidan4.vida -= 15;			
         }
-        // This hit checks cubriendo, which is never set to true here, so guarding does not stop
-        // it. It also knocks the fighter down and starts the knockback.
-        if (collision.gameObject.name == ("BlackTrailMobile(Clone)") && !caido && !cubriendo && !ataque3)
+        // The guard blocks this hit too. It knocks the fighter down and starts the knockback.
+        if (collision.gameObject.name == ("BlackTrailMobile(Clone)") && !caido && !cubrido && !ataque3)
         {
             ataque = false;
             ataque2 = false;
