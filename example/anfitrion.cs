@@ -84,7 +84,8 @@ public static class anfitrion
         Engine.Frame();
         Input.touchCount = 0;
         GUI.click = null;
-        foreach (var boton in vista.jugador?.GetComponent<FastControlsRenderer>()?.buttons ?? new List<FastControls.Button>()) boton.isDown = false;
+        var botones = vista.jugador?.GetComponent<FastControlsRenderer>();
+        if (botones != null) foreach (var boton in botones.buttons) boton.isDown = false;
         if (SceneManager.loaded != escena || vista != escenas.actual)
         {
             salida.Add("last frame of " + Estado(vista, escena));
@@ -125,10 +126,10 @@ public static class anfitrion
             return GUI.drawn.Count == 0 ? linea : linea + " | shows: " + string.Join(", ", GUI.drawn.Select(d => d.what));
         string Barra(string textura) => Ancho(textura)?.ToString(CultureInfo.InvariantCulture) ?? "-";
         string Luchador(GameObject o) => o.name + " " + (o.GetComponent<Animation>().playing ?? "-") + " x=" + o.transform.position.x.ToString("0.0", CultureInfo.InvariantCulture);
-        int ganadas(string primera, string segunda) => Dibujado(segunda) ? 2 : Dibujado(primera) ? 1 : 0;
+        int Ganadas(string primera, string segunda) => Dibujado(segunda) ? 2 : Dibujado(primera) ? 1 : 0;
         linea += " | " + v.round.text + " | result: " + (v.ganador.text == "" ? "-" : v.ganador.text);
         linea += " | bars: player " + Barra("imagenfrente") + ", opponent " + Barra("imagenfrente2") + ", power " + Barra("imagenfrente3");
-        linea += " | win markers: player " + ganadas("imagenvs444", "imagenvs4444") + ", opponent " + ganadas("imagenvs44", "imagenvs2");
+        linea += " | win markers: player " + Ganadas("imagenvs444", "imagenvs4444") + ", opponent " + Ganadas("imagenvs44", "imagenvs2");
         linea += " | " + Luchador(v.jugador) + " | " + Luchador(v.enemigo);
         if (v.mob != null) linea += " | " + Luchador(v.mob);
         return linea + " | camera x=" + v.camara.transform.position.x.ToString("0.0", CultureInfo.InvariantCulture);
