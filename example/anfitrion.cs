@@ -81,6 +81,7 @@ public static class anfitrion
     {
         var vista = escenas.actual;
         int escena = SceneManager.loaded;
+        var dibujo = GUI.drawn;
         Engine.Frame();
         Input.touchCount = 0;
         GUI.click = null;
@@ -88,7 +89,7 @@ public static class anfitrion
         if (botones != null) foreach (var boton in botones.buttons) boton.isDown = false;
         if (SceneManager.loaded != escena || vista != escenas.actual)
         {
-            salida.Add("last frame of " + Estado(vista, escena));
+            salida.Add("last frame of " + Estado(vista, escena, dibujo));
             salida.Add("loads scene " + SceneManager.loaded);
         }
         if (Application.quitRequested)
@@ -110,23 +111,24 @@ public static class anfitrion
     }
 
     /// <summary>The width that a texture of the overlay shows on screen, or null when it is not drawn.</summary>
-    public static float? Ancho(string textura)
+    public static float? Ancho(string textura, List<GUI.Drawn> dibujo = null)
     {
-        foreach (var d in GUI.drawn) if (d.what == textura) return d.visible.width;
+        foreach (var d in dibujo ?? GUI.drawn) if (d.what == textura) return d.visible.width;
         return null;
     }
 
-    public static bool Dibujado(string que) => GUI.drawn.Any(d => d.what == que);
+    public static bool Dibujado(string que, List<GUI.Drawn> dibujo = null) => (dibujo ?? GUI.drawn).Any(d => d.what == que);
 
-    /// <summary>One line of what the game shows.</summary>
-    public static string Estado(escenas.Vista v, int escena = -1)
+    /// <summary>One line of what the game shows; for a scene before a load, what it drew last.</summary>
+    public static string Estado(escenas.Vista v, int escena = -1, List<GUI.Drawn> dibujo = null)
     {
+        dibujo ??= GUI.drawn;
         var linea = "scene " + (escena < 0 ? SceneManager.loaded : escena);
         if (v.jugador == null)
-            return GUI.drawn.Count == 0 ? linea : linea + " | shows: " + string.Join(", ", GUI.drawn.Select(d => d.what));
-        string Barra(string textura) => Ancho(textura)?.ToString(CultureInfo.InvariantCulture) ?? "-";
+            return dibujo.Count == 0 ? linea : linea + " | shows: " + string.Join(", ", dibujo.Select(d => d.what));
+        string Barra(string textura) => Ancho(textura, dibujo)?.ToString(CultureInfo.InvariantCulture) ?? "-";
         string Luchador(GameObject o) => o.name + " " + (o.GetComponent<Animation>().playing ?? "-") + " x=" + o.transform.position.x.ToString("0.0", CultureInfo.InvariantCulture);
-        int Ganadas(string primera, string segunda) => Dibujado(segunda) ? 2 : Dibujado(primera) ? 1 : 0;
+        int Ganadas(string primera, string segunda) => Dibujado(segunda, dibujo) ? 2 : Dibujado(primera, dibujo) ? 1 : 0;
         linea += " | " + v.round.text + " | result: " + (v.ganador.text == "" ? "-" : v.ganador.text);
         linea += " | bars: player " + Barra("imagenfrente") + ", opponent " + Barra("imagenfrente2") + ", power " + Barra("imagenfrente3");
         linea += " | win markers: player " + Ganadas("imagenvs444", "imagenvs4444") + ", opponent " + Ganadas("imagenvs44", "imagenvs2");

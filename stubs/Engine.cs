@@ -40,7 +40,7 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Destroys the scene's objects and builds the scene with that build index; a build
+        /// <summary>Destroys the scene's objects, drops what it drew and builds the scene with that build index; a build
         /// index that nothing registered leaves the scene empty.</summary>
         public static void Open(int index)
         {
@@ -48,6 +48,7 @@ namespace UnityEngine
             SceneManagement.SceneManager.loaded = index;
             objects.Clear();
             started.Clear();
+            GUI.drawn = new List<GUI.Drawn>();
             if (SceneManagement.SceneManager.builds.TryGetValue(index, out var build)) build();
         }
 

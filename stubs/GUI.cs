@@ -15,8 +15,8 @@ namespace UnityEngine
             public Rect visible;
         }
 
-        /// <summary>What the last GUI pass drew, in order.</summary>
-        public static readonly List<Drawn> drawn = new List<Drawn>();
+        /// <summary>What the loaded scene's last GUI pass drew, in order.</summary>
+        public static List<Drawn> drawn = new List<Drawn>();
         /// <summary>The host's click of this frame, in GUI coordinates, or null.</summary>
         public static Vector2? click;
         public static Color contentColor;
