@@ -40,8 +40,8 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Destroys the scene's objects, drops what it drew and builds the scene with that build index; a build
-        /// index that nothing registered leaves the scene empty.</summary>
+        /// <summary>Destroys the scene's objects, drops what it drew and builds the scene with that
+        /// build index; a build index that nothing registered leaves the scene empty.</summary>
         public static void Open(int index)
         {
             SceneManagement.SceneManager.pending = null;
