@@ -186,11 +186,11 @@ public class controlador : MonoBehaviour
 				
 			}else{
 				tiempopoder=tiempopoder+1*Time.deltaTime;
-				// Power refills 50 every 5 seconds while under 256, so it can overshoot: 226
-				// becomes 276.
+				// Power refills 50 every 5 seconds while under 256, and stops at 256: 226
+				// becomes 256.
 				if(tiempopoder>5 && poder<256){
-					poder=poder+50;
-					barravida.vida3=barravida.vida3+50;
+					poder=Mathf.Min(poder+50, 256);
+					barravida.vida3=Mathf.Min(barravida.vida3+50, 256);
 					tiempopoder=0;
 				}
 				x = this.transform.position.x;
@@ -318,7 +318,7 @@ public class controlador : MonoBehaviour
 				if(ataque3==true){
 					tiempoa3=tiempoa3+1*Time.deltaTime;
 					// ps2 makes the special spawn and its 150 power cost happen once; the button
-					// only checks power above 50, so power can go negative.
+					// needs at least 150.
 					if(tiempoa3>1 && ps2==false){
 						pspoder3=Instantiate(spoder3, new Vector3(this.transform.position.x+1.5f, this.transform.position.y+0.1f, -10),	spoder3.transform.rotation) as GameObject;
 						pspoder2=Instantiate(spoder2, new Vector3(this.transform.position.x+1.5f, this.transform.position.y, -10),	spoder3.transform.rotation) as GameObject;
@@ -383,7 +383,7 @@ public class controlador : MonoBehaviour
 				}
 				
 				if(mButtonA.isDown){
-					if(ataque==false && ataque2==false && ataque3==false && ataque4==false && golpeado==false && caido==false && poder>50){
+					if(ataque==false && ataque2==false && ataque3==false && ataque4==false && golpeado==false && caido==false && poder>=150){
 						anim.CrossFade("attack3");
 						ataque3=true;
 					}
@@ -397,6 +397,7 @@ public class controlador : MonoBehaviour
 						// Besides the sound prefab, slah starts the timed slash spawn, which
 						// appears 0.5 seconds in.
 						pspatada=Instantiate(spatada, new Vector3(this.transform.position.x+2, this.transform.position.y, -10),	sespada.transform.rotation) as GameObject;
+						bpspatada=true;
 						slah=true;
 					}
 				}

@@ -187,12 +187,12 @@ public class controlador2 : MonoBehaviour {
 			else
 			{
 				tiempopoder += 1 * Time.deltaTime;
-				// Every 5 seconds power gains 50 until it reaches 256; the check runs before the
-				// add, so 240 becomes 290. The bar (barravida2.vida3) moves by the same amount.
+				// Every 5 seconds power gains 50 until it reaches 256, so 240 becomes 256. The bar
+				// (barravida2.vida3) moves by the same amount.
 				if (tiempopoder > 5 && poder < 256)
 				{
-					poder += 50;
-					barravida2.vida3 += 50;
+					poder = Mathf.Min(poder + 50, 256);
+					barravida2.vida3 = Mathf.Min(barravida2.vida3 + 50, 256);
 					tiempopoder = 0;
 				}
 				x = transform.position.x;
@@ -352,8 +352,8 @@ public class controlador2 : MonoBehaviour {
 				{
 					tiempoa3 += 1 * Time.deltaTime;
 					// The special spawns both effects at 1 second, costs 150 and raises pespecial
-					// for the enemy to read; ps2 keeps it to once per move. Starting it only needs
-					// power above 50, so power can go below zero.
+					// for the enemy to read; ps2 keeps it to once per move. Starting it needs the
+					// 150 power.
 					if (tiempoa3 > 1 && !ps2)
 					{
 						pspoder3 = (GameObject)Instantiate(spoder3, new Vector3(this.transform.position.x + 1.5f, this.transform.position.y + .1f, -10), spoder3.transform.rotation);
@@ -429,8 +429,8 @@ public class controlador2 : MonoBehaviour {
 					ataque = true;
 					slah = false;
 				}
-				// Buttons A and F both need more than 50 power, so at exactly 50 neither fires.
-				if (mButtonA.isDown && !ataque && !ataque2 && !ataque3 && !ataque4 && !golpeado && !caido && poder > 50)
+				// Button A needs the special's 150 power; F needs more than 50.
+				if (mButtonA.isDown && !ataque && !ataque2 && !ataque3 && !ataque4 && !golpeado && !caido && poder >= 150)
 				{
 					anim.CrossFade("attack3");
 					ataque3 = true;
@@ -441,6 +441,7 @@ public class controlador2 : MonoBehaviour {
 					ataque4 = true;
 					golpe = 2;
 					pspatada = (GameObject)Instantiate(spatada, new Vector3(this.transform.position.x + 2, this.transform.position.y, -10), sespada.transform.rotation);
+					bpspatada = true;
 					slah = true;
 				}
 				if (mButtonF.isDown && !ataque && !ataque2 && !ataque3 && !ataque4 && !golpeado && !caido && poder > 50)

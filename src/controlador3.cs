@@ -248,14 +248,14 @@ public class controlador3 : MonoBehaviour
             }
             else
             {
-                // Energy refills 50 every 5 seconds while below 256, so it can overshoot. For
-                // example 226 goes to 276. barravida3.vida3 is kept in step so the HUD matches
+                // Energy refills 50 every 5 seconds while below 256, and stops at 256. For
+                // example 226 goes to 256. barravida3.vida3 is kept in step so the HUD matches
                 // poder.
                 tiempopoder = tiempopoder + 1.0f * Time.deltaTime;
                 if (tiempopoder > 5.0f && poder < 256)
                 {
-                    poder = poder + 50;
-                    barravida3.vida3 = barravida3.vida3 + 50;
+                    poder = Mathf.Min(poder + 50, 256);
+                    barravida3.vida3 = Mathf.Min(barravida3.vida3 + 50, 256);
                     tiempopoder = 0.0f;
                 }
                 // The static x and game3.xw publish this fighter's position for the enemy and for
@@ -427,8 +427,8 @@ public class controlador3 : MonoBehaviour
                         poderlanzado = false;
                     }
                 }
-                // The special fires at 1.0 s and costs 150 energy. ButtonA only checks poder > 50,
-                // so energy can go below zero. pespecial tells the enemy script to apply the hit.
+                // The special fires at 1.0 s and costs 150 energy, which ButtonA checks for.
+                // pespecial tells the enemy script to apply the hit.
                 if (ataque3)
                 {
                     
@@ -522,7 +522,7 @@ public class controlador3 : MonoBehaviour
                 {
                     if (!ataque && !ataque2 && !ataque3 && !ataque4 && !golpeado && !caido)
                     {
-                        if (poder > 50)
+                        if (poder >= 150)
                         {
                             anim.CrossFade("attack3");
                             ataque3 = true;
@@ -539,6 +539,7 @@ public class controlador3 : MonoBehaviour
                         ataque4 = true;
                         golpe = 2;
                         pspatada = Instantiate(spatada, new Vector3(transform.position.x + 2, transform.position.y, -10), sespada.transform.rotation);
+                        bpspatada = true;
                         slah = true;
                     }
                 }

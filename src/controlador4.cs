@@ -190,12 +190,11 @@ public class controlador4 : MonoBehaviour
             else
             {
                 tiempopoder += 1 * Time.deltaTime;
-                // Refill of 50 every 5 seconds, capped only by the check before adding. At 230 it
-                // rises to 280, so poder can go past 256.
+                // Refill of 50 every 5 seconds, capped at 256. At 230 it rises to 256.
                 if (tiempopoder > 5f && poder < 256f)
                 {
-                    poder += 50;
-                    barravidan4.vida3 += 50;
+                    poder = Mathf.Min(poder + 50, 256f);
+                    barravidan4.vida3 = Mathf.Min(barravidan4.vida3 + 50, 256);
                     tiempopoder = 0f;
                 }
                 x = this.transform.position.x; game4.xw = this.transform.position.x;
@@ -356,8 +355,7 @@ public class controlador4 : MonoBehaviour
                 if (ataque3)
                 {
                     tiempoa3 += 1 * Time.deltaTime;
-                    // The special fires once at 1.7 s and costs 150, but it can start with poder
-                    // just over 50, so power can go negative (for example 60 becomes -90).
+                    // The special fires once at 1.7 s and costs 150, which it needs to start.
                     if (tiempoa3 > 1.7f && !ps2)
                     {
                         pspoder3 = (GameObject)Instantiate(spoder3, new Vector3(this.transform.position.x + 2.5f, this.transform.position.y + 0.1f, -10f), spoder3.transform.rotation);
@@ -431,9 +429,9 @@ public class controlador4 : MonoBehaviour
                     ataque = true;slah = false;
                 }
 
-                // Attack buttons that need more than 50 power. The power itself is spent later, in
-                // the timed branches.
-                if (mButtonA.isDown && !ataque && !ataque2 && !ataque3 && !ataque4 && !golpeado && !caido && poder > 50f)
+                // Attack buttons that need power: the special 150, the shot more than 50. The power
+                // itself is spent later, in the timed branches.
+                if (mButtonA.isDown && !ataque && !ataque2 && !ataque3 && !ataque4 && !golpeado && !caido && poder >= 150f)
                 {
                     anim.CrossFade("attack5");
                     ataque3 = true;
@@ -446,6 +444,7 @@ public class controlador4 : MonoBehaviour
                     // golpe records the chosen attack, but nothing here reads it.
                     golpe = 2;
                     pspatada = (GameObject)Instantiate(spatada, new Vector3(this.transform.position.x + 2f, this.transform.position.y, -10f), sespada.transform.rotation);
+                    bpspatada = true;
                     slah = true;
                 }                
 

@@ -164,6 +164,12 @@ namespace UnityEngine
         public static int height = 720;
     }
 
+    public static class Mathf
+    {
+        public static float Min(float a, float b) => a < b ? a : b;
+        public static int Min(int a, int b) => a < b ? a : b;
+    }
+
     public static class Random
     {
         static System.Random rng = new System.Random();

@@ -31,4 +31,22 @@ static class Jugar
     public static string Anim(GameObject o) => o.GetComponent<Animation>().playing;
 
     public static bool Hay(string nombre) => Engine.objects.Any(o => o.name == nombre);
+
+    public static int Cuantos(string nombre) => Engine.objects.Count(o => o.name == nombre);
+
+    /// <summary>Seeds the random numbers so that each of the next rolls lands between desde and hasta.</summary>
+    public static void Tiradas(float desde, float hasta, int veces)
+    {
+        for (int semilla = 0; ; semilla++)
+        {
+            Random.InitState(semilla);
+            int i = 0;
+            while (i < veces && Random.value is var v && v > desde && v < hasta) i++;
+            if (i == veces)
+            {
+                Random.InitState(semilla);
+                return;
+            }
+        }
+    }
 }

@@ -21,16 +21,31 @@ public class Reglas
     }
 
     [Fact]
-    public void El_poder_sube_50_cada_5_segundos_y_puede_pasar_de_256()
+    public void El_poder_sube_50_cada_5_segundos_hasta_256()
     {
         Pelea(0);
         Ejecutar("C", "wait 4.5");
         Assert.Equal(236, Barra("imagenfrente3"));
         Ejecutar("wait 0.7");
-        // The bar is 256 wide, so it shows full; the power under it is 286.
         Assert.Equal(256, Barra("imagenfrente3"));
         Ejecutar("F", "wait 0.8");
-        Assert.Equal(236, Barra("imagenfrente3"));
+        Assert.Equal(206, Barra("imagenfrente3"));
+    }
+
+    // The special costs 150: with 106 left after one, A does nothing until the power is back.
+    [Theory]
+    [InlineData(0)]
+    [InlineData(2)]
+    [InlineData(6)]
+    [InlineData(8)]
+    public void El_especial_pide_150_de_poder(int intro)
+    {
+        Pelea(intro);
+        Tiradas(0.7f, 1f, 5);
+        Ejecutar("A", "wait 4.1");
+        Assert.Equal(106, Barra("imagenfrente3"));
+        Ejecutar("A", "wait 2");
+        Assert.Equal(156, Barra("imagenfrente3"));
     }
 
     [Fact]
@@ -52,27 +67,13 @@ public class Reglas
     public void El_rival_para_un_golpe_de_mano_segun_la_tirada()
     {
         Pelea(0);
-        Tirada(alta: false);
+        Tiradas(0f, 0.5f, 1);
         Ejecutar("hit enemy Bip02_L_Hand");
         Assert.Equal(300, Barra("imagenfrente2"));
         Assert.True(Hay("ecubriendo(Clone)"));
-        Tirada(alta: true);
+        Tiradas(0.5f, 1f, 1);
         Ejecutar("hit enemy Bip02_L_Hand");
         Assert.Equal(295, Barra("imagenfrente2"));
         Assert.Equal("Beaten", Anim(escenas.actual.enemigo));
-    }
-
-    // Seeds the random numbers so that the next roll lands above 0.5, or not.
-    static void Tirada(bool alta)
-    {
-        for (int semilla = 0; ; semilla++)
-        {
-            Random.InitState(semilla);
-            if (Random.value > 0.5f == alta)
-            {
-                Random.InitState(semilla);
-                return;
-            }
-        }
     }
 }
