@@ -109,6 +109,7 @@ public class enemy : MonoBehaviour {
             ataque2 = false;
             ataque3 = false;
             ataque4 = false;
+            tiempoaccion = 0f; tiempoa2 = 0f; tiempoa3 = 0f; tiempoa4 = 0f; actip2 = false;
             parado = false;
             corriendo = false;
             golpeado = false;
@@ -130,6 +131,7 @@ public class enemy : MonoBehaviour {
                 ataque2 = false;
                 ataque3 = false;
                 ataque4 = false;
+                tiempoaccion = 0f; tiempoa2 = 0f; tiempoa3 = 0f; tiempoa4 = 0f; actip2 = false;
                 parado = false;
                 corriendo = false;
                 caido = false;
@@ -156,6 +158,7 @@ public class enemy : MonoBehaviour {
                 ataque2 = false;
                 ataque3 = false;
                 ataque4 = false;
+                tiempoaccion = 0f; tiempoa2 = 0f; tiempoa3 = 0f; tiempoa4 = 0f; actip2 = false;
                 parado = false;
                 corriendo = false;
                 golpeado = false;
@@ -176,6 +179,7 @@ public class enemy : MonoBehaviour {
             ataque2 = false;
             ataque3 = false;
             ataque4 = false;
+            tiempoaccion = 0f; tiempoa2 = 0f; tiempoa3 = 0f; tiempoa4 = 0f; actip2 = false;
             parado = false;
             corriendo = false;
             golpeado = false;
@@ -380,6 +384,7 @@ public class enemy : MonoBehaviour {
                         if (!slah)
                         {
                             slah = true;
+                            tiempogolpe = 0f;
                         }
 
                     }
@@ -388,6 +393,7 @@ public class enemy : MonoBehaviour {
                     {
                         anim.CrossFade("Attack20");
                         pspatada = (GameObject)Instantiate(spatada, new Vector3(this.transform.position.x +2f, this.transform.position.y, -10.33f), sespada.transform.rotation);
+                        bpspatada = true;
                         ataque4 = true;
                     }
 

@@ -265,6 +265,7 @@ public class enemy2 : MonoBehaviour
                         if (slah == false)
                         {
                             slah = true;
+                            tiempogolpe = 0;
                         }
                         bpspatada = true;
                     }
@@ -274,6 +275,7 @@ public class enemy2 : MonoBehaviour
                     {
                         anim.CrossFade("attack02");
                         pspatada = Instantiate(spatada, new Vector3(transform.position.x + 2, transform.position.y, -10.33f), sespada.transform.rotation);
+                        bpspatada = true;
                         ataque3 = true;
                     }
                     if (accion > 0.5f && accion < 0.6f)
@@ -394,9 +396,11 @@ public class enemy2 : MonoBehaviour
             ataque2 = false;
             ataque3 = false;
             ataque4 = false;
+            tiempoaccion = 0; tiempoa2 = 0; tiempoa3 = 0; tiempoa4 = 0; actip2 = false;
             parado = false;
             corriendo = false;
             caido = false;
+            tiempocaido = 0;
             anim.CrossFade("hit");
             golpeado = true;
             pSangrepokita = Instantiate(Sangrepokita, new Vector3(transform.position.x, transform.position.y + 2, -10), Sangremucha.transform.rotation);
@@ -409,6 +413,7 @@ public class enemy2 : MonoBehaviour
             ataque2 = false;
             ataque3 = false;
             ataque4 = false;
+            tiempoaccion = 0; tiempoa2 = 0; tiempoa3 = 0; tiempoa4 = 0; actip2 = false;
             parado = false;
             corriendo = false;
             caido = false;
@@ -434,6 +439,7 @@ public class enemy2 : MonoBehaviour
             ataque2 = false;
             ataque3 = false;
             ataque4 = false;
+            tiempoaccion = 0; tiempoa2 = 0; tiempoa3 = 0; tiempoa4 = 0; actip2 = false;
             parado = false;
             corriendo = false;
             caido = false;
@@ -459,6 +465,7 @@ public class enemy2 : MonoBehaviour
             ataque2 = false;
             ataque3 = false;
             ataque4 = false;
+            tiempoaccion = 0; tiempoa2 = 0; tiempoa3 = 0; tiempoa4 = 0; actip2 = false;
             parado = false;
             corriendo = false;
             golpeado = false;

@@ -278,6 +278,7 @@ public class enemy3 : MonoBehaviour
                         if (slah == false)
                         {
                             slah = true;
+                            tiempogolpe = 0;
                         }
                         bpspatada = true;
                     }
@@ -285,6 +286,7 @@ public class enemy3 : MonoBehaviour
                     {
                         anim.CrossFade("Attack30");
                         pspatada = Instantiate(spatada, new Vector3(transform.position.x + 2, transform.position.y, -10.33f), sespada.transform.rotation);
+                        bpspatada = true;
                         ataque3 = true;
                         slah = false;
                     }
@@ -403,9 +405,11 @@ public class enemy3 : MonoBehaviour
             ataque2 = false;
             ataque3 = false;
             ataque4 = false;
+            tiempoaccion = 0; tiempoa2 = 0; tiempoa3 = 0; tiempoa4 = 0; actip2 = false;
             parado = false;
             corriendo = false;
             caido = false;
+            tiempocaido = 0;
             anim.CrossFade("Beaten");
             golpeado = true;
             pSangrepokita = Instantiate(Sangrepokita, new Vector3(transform.position.x, transform.position.y + 2, -10), Sangremucha.transform.rotation);
@@ -418,6 +422,7 @@ public class enemy3 : MonoBehaviour
             ataque2 = false;
             ataque3 = false;
             ataque4 = false;
+            tiempoaccion = 0; tiempoa2 = 0; tiempoa3 = 0; tiempoa4 = 0; actip2 = false;
             parado = false;
             corriendo = false;
             caido = false;
@@ -441,6 +446,7 @@ public class enemy3 : MonoBehaviour
             ataque2 = false;
             ataque3 = false;
             ataque4 = false;
+            tiempoaccion = 0; tiempoa2 = 0; tiempoa3 = 0; tiempoa4 = 0; actip2 = false;
             parado = false;
             corriendo = false;
             caido = false;
@@ -465,6 +471,7 @@ public class enemy3 : MonoBehaviour
             ataque2 = false;
             ataque3 = false;
             ataque4 = false;
+            tiempoaccion = 0; tiempoa2 = 0; tiempoa3 = 0; tiempoa4 = 0; actip2 = false;
             parado = false;
             corriendo = false;
             golpeado = false;

@@ -305,6 +305,7 @@ public class enemy4 : MonoBehaviour
                         if (!slah)
                         {
                             slah = true;
+                            tiempogolpe = 0;
                         }
                         bpspatada = true;
                     }
@@ -312,6 +313,7 @@ public class enemy4 : MonoBehaviour
                     {
                         anim.CrossFade("2HitCombo1");
                         pspatada = Instantiate(spatada, new Vector3(transform.position.x + 2, transform.position.y, -10.33f), sespada.transform.rotation);
+                        bpspatada = true;
                         ataque3 = true;
                         slah = false;
                     }
@@ -432,9 +434,11 @@ public class enemy4 : MonoBehaviour
             ataque2 = false;
             ataque3 = false;
             ataque4 = false;
+            tiempoaccion = 0; tiempoa2 = 0; tiempoa3 = 0; tiempoa4 = 0; actip2 = false;
             parado = false;
             corriendo = false;
             caido = false;
+            tiempocaido = 0;
             anim.CrossFade("getHit");
             golpeado = true;
             pSangrepokita = Instantiate(Sangrepokita, new Vector3(transform.position.x , transform.position.y+2, -10f), Sangremucha.transform.rotation);
@@ -447,6 +451,7 @@ public class enemy4 : MonoBehaviour
             ataque2 = false;
             ataque3 = false;
             ataque4 = false;
+            tiempoaccion = 0; tiempoa2 = 0; tiempoa3 = 0; tiempoa4 = 0; actip2 = false;
             parado = false;
             corriendo = false;
             caido = false;
@@ -472,6 +477,7 @@ public class enemy4 : MonoBehaviour
             ataque2 = false;
             ataque3 = false;
             ataque4 = false;
+            tiempoaccion = 0; tiempoa2 = 0; tiempoa3 = 0; tiempoa4 = 0; actip2 = false;
             parado = false;
             corriendo = false;
             caido = false;
@@ -497,6 +503,7 @@ public class enemy4 : MonoBehaviour
             ataque2 = false;
             ataque3 = false;
             ataque4 = false;
+            tiempoaccion = 0; tiempoa2 = 0; tiempoa3 = 0; tiempoa4 = 0; actip2 = false;
             parado = false;
             corriendo = false;
             golpeado = false;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -60,6 +61,41 @@ public class Partes
         for (int i = 0; i < 200 && Barra("imagenfrente") == 300; i++) Ejecutar("wait 0.1");
         Assert.Equal(240, Barra("imagenfrente"));
         Assert.Equal("recover", Anim(escenas.actual.jugador));
+    }
+
+    // In every level a roll between 0.2 and 0.3 picks the kick that brings a slash after a delay
+    // (1.5 s, 2.8 s, 0.5 s, 0.5 s); no kick's slash comes sooner than 0.4 s.
+    [Theory]
+    [InlineData(0)]
+    [InlineData(2)]
+    [InlineData(6)]
+    [InlineData(8)]
+    public void La_estela_del_rival_espera_en_cada_patada(int intro)
+    {
+        Pelea(intro);
+        Tiradas(0.2f, 0.3f, 4);
+        var patadas = new HashSet<GameObject>();
+        int desde = 0;
+        for (int cuadro = 1; cuadro <= 360; cuadro++)
+        {
+            int estelas = Cuantos("sla(Clone)");
+            Ejecutar("wait 0.03");
+            foreach (var o in Engine.objects.Where(o => o.name == "spatada(Clone)"))
+                if (patadas.Add(o)) desde = cuadro;
+            if (Cuantos("sla(Clone)") > estelas) Assert.True(cuadro - desde >= 12, "a slash " + (cuadro - desde) + " frames after kick " + patadas.Count);
+        }
+        Assert.True(patadas.Count >= 4);
+    }
+
+    [Fact]
+    public void Un_golpe_corta_el_ataque_del_rival_y_el_siguiente_empieza_de_cero()
+    {
+        // Level 2: two rolls between 0.5 and 0.6 pick the angry attack, whose effect comes 1 s in.
+        Pelea(2);
+        Tiradas(0.5f, 0.6f, 2);
+        for (int i = 0; i < 200 && !Hay("spoder2(Clone)"); i++) Ejecutar("wait 0.03");
+        Ejecutar("hit enemy Bip02_R_Toe0Nub", "wait 3");
+        Assert.Equal(2, Cuantos("spoder2(Clone)"));
     }
 
     [Fact]
