@@ -14,7 +14,7 @@ public class movecamera3 : MonoBehaviour
     {
         // Follows controlador3.x with a 1-unit dead zone on each side, moving 0.1 per frame. A
         // faster player pulls ahead of the camera.
-        if ((controlador3.x + 1) > transform.position.x)
+        if ((controlador3.x - 1) > transform.position.x)
         {
             transform.position = new Vector3(transform.position.x + 0.1f, transform.position.y, transform.position.z);
         }

@@ -111,16 +111,26 @@ public class Partes
         Assert.False(anfitrion.Dibujado("imagenvs444") || anfitrion.Dibujado("imagenvs44"));
     }
 
-    [Fact]
-    public void La_camara_sigue_al_jugador()
+    [Theory]
+    [InlineData(0)]
+    [InlineData(2)]
+    [InlineData(6)]
+    [InlineData(8)]
+    public void La_camara_sigue_al_jugador(int intro)
     {
-        // The camera starts at 0 and the player at -6.
-        Pelea(0);
+        // The camera starts at 0 and the player at -6; the opponent only pauses.
+        Pelea(intro);
+        Tiradas(0.7f, 1f, 3);
         Ejecutar("wait 1.5");
         Assert.True(escenas.actual.camara.transform.position.x < -2.5f, "the camera went left after the player");
         Ejecutar("wait 1.5");
         var camara = escenas.actual.camara.transform.position.x;
-        Assert.InRange(camara - escenas.actual.jugador.transform.position.x, -1.1f, 1.1f);
+        var jugador = escenas.actual.jugador.transform.position.x;
+        Assert.InRange(camara - jugador, -1.1f, 1.1f);
+        // The player now stands within a unit of the camera, which stays where it stopped.
+        Assert.True(camara < jugador, "the camera ran on past the player");
+        Ejecutar("wait 1");
+        Assert.Equal(camara, escenas.actual.camara.transform.position.x);
     }
 
     [Theory]
