@@ -222,7 +222,7 @@ public class controlador : MonoBehaviour
 					tiempogolpe2=tiempogolpe2+1*Time.deltaTime;
 					
 					if(tiempogolpe2>0.2f && sl2==false){
-						psla2=Instantiate(sla2, new Vector3(this.transform.position.x, this.transform.position.y+2, -10),	sla.transform.rotation) as GameObject;
+						psla2=Instantiate(sla2, new Vector3(this.transform.position.x, this.transform.position.y+2, -10),	sla.transform.rotation);
 						sl=true;
 					}
 					if(tiempogolpe2>1){
@@ -235,7 +235,7 @@ public class controlador : MonoBehaviour
 					tiempogolpe=tiempogolpe+1*Time.deltaTime;
 					
 					if(tiempogolpe>0.5f && sl==false){
-						psla=Instantiate(sla, new Vector3(this.transform.position.x+0.5f, this.transform.position.y+1, -10),	sla.transform.rotation) as GameObject;
+						psla=Instantiate(sla, new Vector3(this.transform.position.x+0.5f, this.transform.position.y+1, -10),	sla.transform.rotation);
 						sl=true;
 					}
 					if(tiempogolpe>1){
@@ -279,7 +279,7 @@ public class controlador : MonoBehaviour
 				if(caido==true){
 					tiempocaido=tiempocaido+1*Time.deltaTime;
 					if(tiempocaido>1 && sncaido==false){
-						pcaido=Instantiate(scaido, new Vector3(this.transform.position.x+2, this.transform.position.y, -10),	sespada.transform.rotation) as GameObject;
+						pcaido=Instantiate(scaido, new Vector3(this.transform.position.x+2, this.transform.position.y, -10),	sespada.transform.rotation);
 						sncaido=true;
 					}
 					if(tiempocaido>2){
@@ -303,7 +303,7 @@ public class controlador : MonoBehaviour
 					// poderlanzado limits the projectile and its 50 power cost to one per attack;
 					// the state lasts 1.2 seconds.
 					if(tiempoa2>0.7f && poderlanzado==false){
-						pspoder=Instantiate(spoder, new Vector3(this.transform.position.x+1, this.transform.position.y+1, -10),	spoder.transform.rotation) as GameObject;
+						pspoder=Instantiate(spoder, new Vector3(this.transform.position.x+1, this.transform.position.y+1, -10),	spoder.transform.rotation);
 						bpspatada=true;
 						poder=poder-50;
 						barravida.vida3=barravida.vida3-50;
@@ -320,8 +320,8 @@ public class controlador : MonoBehaviour
 					// ps2 makes the special spawn and its 150 power cost happen once; the button
 					// needs at least 150.
 					if(tiempoa3>1 && ps2==false){
-						pspoder3=Instantiate(spoder3, new Vector3(this.transform.position.x+1.5f, this.transform.position.y+0.1f, -10),	spoder3.transform.rotation) as GameObject;
-						pspoder2=Instantiate(spoder2, new Vector3(this.transform.position.x+1.5f, this.transform.position.y, -10),	spoder3.transform.rotation) as GameObject;
+						pspoder3=Instantiate(spoder3, new Vector3(this.transform.position.x+1.5f, this.transform.position.y+0.1f, -10),	spoder3.transform.rotation);
+						pspoder2=Instantiate(spoder2, new Vector3(this.transform.position.x+1.5f, this.transform.position.y, -10),	spoder3.transform.rotation);
 						pespecial=true;
 						poder=poder-150;
 						barravida.vida3=barravida.vida3-150;
@@ -365,7 +365,7 @@ public class controlador : MonoBehaviour
 				if(mButtonC.isDown)
 				{
 					if(cubrido==false){
-						pecubriendo=Instantiate(ecubriendo, new Vector3(this.transform.position.x, this.transform.position.y, -10),	ecubriendo.transform.rotation) as GameObject;
+						pecubriendo=Instantiate(ecubriendo, new Vector3(this.transform.position.x, this.transform.position.y, -10),	ecubriendo.transform.rotation);
 						cubrido=true;
 						poder=poder-20;
 						barravida.vida3=barravida.vida3-20;
@@ -396,7 +396,7 @@ public class controlador : MonoBehaviour
 						golpe=2;
 						// Besides the sound prefab, slah starts the timed slash spawn, which
 						// appears 0.5 seconds in.
-						pspatada=Instantiate(spatada, new Vector3(this.transform.position.x+2, this.transform.position.y, -10),	sespada.transform.rotation) as GameObject;
+						pspatada=Instantiate(spatada, new Vector3(this.transform.position.x+2, this.transform.position.y, -10),	sespada.transform.rotation);
 						bpspatada=true;
 						slah=true;
 					}
@@ -407,7 +407,7 @@ public class controlador : MonoBehaviour
 						anim.CrossFade("attack3");
 						ataque2=true;
 						golpe=4;
-						pspatada=Instantiate(spatada, new Vector3(this.transform.position.x+2, this.transform.position.y, -10),	sespada.transform.rotation) as GameObject;
+						pspatada=Instantiate(spatada, new Vector3(this.transform.position.x+2, this.transform.position.y, -10),	sespada.transform.rotation);
 
 					}
 				}
@@ -417,7 +417,7 @@ public class controlador : MonoBehaviour
 						anim.CrossFade("attack3");
 						ataque=true;
 						golpe=1;
-						psespada=Instantiate(sespada, new Vector3(this.transform.position.x+2, this.transform.position.y, -10),	sespada.transform.rotation) as GameObject;
+						psespada=Instantiate(sespada, new Vector3(this.transform.position.x+2, this.transform.position.y, -10),	sespada.transform.rotation);
 						bsespada=true;
 					}
 				}
@@ -444,7 +444,7 @@ public class controlador : MonoBehaviour
 			caido=false;
 			anim.CrossFade("hit");
 			golpeado=true;
-			pSangrepokita=Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y+1, -10),	Sangrepokita.transform.rotation) as GameObject;
+			pSangrepokita=Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y+1, -10),	Sangrepokita.transform.rotation);
 			vida=vida-15;
 			barravida.vida=barravida.vida-15;
 		}
@@ -456,7 +456,7 @@ public class controlador : MonoBehaviour
 			caido=false;
 			anim.CrossFade("hit");
 			golpeado=true;
-			pSangrepokita=Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y+1, -10),	Sangrepokita.transform.rotation) as GameObject;
+			pSangrepokita=Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y+1, -10),	Sangrepokita.transform.rotation);
 			vida=vida-15;
 			barravida.vida=barravida.vida-15;
 		}

@@ -236,7 +236,7 @@ public class controlador2 : MonoBehaviour {
 					tiempogolpe2 += 1 * Time.deltaTime;
 					if (tiempogolpe2 > .2 && !sl2)
 					{
-						psla2 = (GameObject)Instantiate(sla2, new Vector3(this.transform.position.x, this.transform.position.y + 2, -10), sla.transform.rotation);
+						psla2 = Instantiate(sla2, new Vector3(this.transform.position.x, this.transform.position.y + 2, -10), sla.transform.rotation);
 						sl = true;
 					}
 					if (tiempogolpe2 > 1)
@@ -253,7 +253,7 @@ public class controlador2 : MonoBehaviour {
 					// spawn until the 1 second window closes and clears both flags.
 					if (tiempogolpe > .5 && !sl)
 					{
-						psla = (GameObject)Instantiate(sla, new Vector3(this.transform.position.x + .5f, this.transform.position.y + 1, -10), sla.transform.rotation);
+						psla = Instantiate(sla, new Vector3(this.transform.position.x + .5f, this.transform.position.y + 1, -10), sla.transform.rotation);
 						sl = true;
 					}
 					if (tiempogolpe > 1)
@@ -306,7 +306,7 @@ public class controlador2 : MonoBehaviour {
 					// it), and is destroyed at 2 seconds, when caido and golpeado both clear.
 					if (tiempocaido > 1 && !sncaido)
 					{
-						pcaido = (GameObject)Instantiate(scaido, new Vector3(this.transform.position.x + 2, this.transform.position.y, -10), sespada.transform.rotation);
+						pcaido = Instantiate(scaido, new Vector3(this.transform.position.x + 2, this.transform.position.y, -10), sespada.transform.rotation);
 						sncaido = true;
 					}
 					if (tiempocaido > 2)
@@ -335,7 +335,7 @@ public class controlador2 : MonoBehaviour {
 					// to one launch before the move ends at 1.2 seconds.
 					if (tiempoa2 > .7 && !poderlanzado)
 					{
-						pspoder = (GameObject)Instantiate(spoder, new Vector3(this.transform.position.x + 1, this.transform.position.y + 1, -10), spoder.transform.rotation);
+						pspoder = Instantiate(spoder, new Vector3(this.transform.position.x + 1, this.transform.position.y + 1, -10), spoder.transform.rotation);
 						bpspatada = true;
 						poder -= 50;
 						barravida2.vida3 -= 50;
@@ -356,8 +356,8 @@ public class controlador2 : MonoBehaviour {
 					// 150 power.
 					if (tiempoa3 > 1 && !ps2)
 					{
-						pspoder3 = (GameObject)Instantiate(spoder3, new Vector3(this.transform.position.x + 1.5f, this.transform.position.y + .1f, -10), spoder3.transform.rotation);
-						pspoder2 = (GameObject)Instantiate(spoder2, new Vector3(this.transform.position.x + 1.5f, this.transform.position.y, -10), spoder3.transform.rotation);
+						pspoder3 = Instantiate(spoder3, new Vector3(this.transform.position.x + 1.5f, this.transform.position.y + .1f, -10), spoder3.transform.rotation);
+						pspoder2 = Instantiate(spoder2, new Vector3(this.transform.position.x + 1.5f, this.transform.position.y, -10), spoder3.transform.rotation);
 						pespecial = true;
 						poder -= 150;
 						barravida2.vida3 -= 150;
@@ -416,7 +416,7 @@ public class controlador2 : MonoBehaviour {
 				// second after each use.
 				if (mButtonC.isDown && !cubrido)
 				{
-					pecubriendo = (GameObject)Instantiate(ecubriendo, new Vector3(this.transform.position.x, this.transform.position.y, -10), ecubriendo.transform.rotation);
+					pecubriendo = Instantiate(ecubriendo, new Vector3(this.transform.position.x, this.transform.position.y, -10), ecubriendo.transform.rotation);
 					cubrido = true;
 					poder -= 20;
 					barravida2.vida3 -= 20;
@@ -440,7 +440,7 @@ public class controlador2 : MonoBehaviour {
 					anim.CrossFade("attack2");
 					ataque4 = true;
 					golpe = 2;
-					pspatada = (GameObject)Instantiate(spatada, new Vector3(this.transform.position.x + 2, this.transform.position.y, -10), sespada.transform.rotation);
+					pspatada = Instantiate(spatada, new Vector3(this.transform.position.x + 2, this.transform.position.y, -10), sespada.transform.rotation);
 					bpspatada = true;
 					slah = true;
 				}
@@ -449,14 +449,14 @@ public class controlador2 : MonoBehaviour {
 					anim.CrossFade("attack3");
 					ataque2 = true;
 					golpe = 4;
-					pspatada = (GameObject)Instantiate(spatada, new Vector3(this.transform.position.x + 2, this.transform.position.y, -10), sespada.transform.rotation);
+					pspatada = Instantiate(spatada, new Vector3(this.transform.position.x + 2, this.transform.position.y, -10), sespada.transform.rotation);
 				}
 				if (mButtonE.isDown && !ataque && !ataque2 && !ataque3 && !ataque4 && !golpeado && !caido)
 				{
 					anim.CrossFade("attack3");
 					ataque = true;
 					golpe = 1;
-					psespada = (GameObject)Instantiate(sespada, new Vector3(this.transform.position.x + 2, this.transform.position.y, -10), sespada.transform.rotation);
+					psespada = Instantiate(sespada, new Vector3(this.transform.position.x + 2, this.transform.position.y, -10), sespada.transform.rotation);
 					bsespada = true;
 				}
 			}
@@ -483,7 +483,7 @@ public class controlador2 : MonoBehaviour {
 			caido = false;
 			anim.CrossFade("hit");
 			golpeado = true;
-			pSangrepokita = (GameObject)Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 1, -10),Sangrepokita.transform.rotation);
+			pSangrepokita = Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 1, -10),Sangrepokita.transform.rotation);
 			vida -= 10;
 			barravida2.vida -= 10;
 			
@@ -498,7 +498,7 @@ public class controlador2 : MonoBehaviour {
 			caido = false;
 			anim.CrossFade("hit");
 			golpeado = true;
-			pSangrepokita = (GameObject)Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 1, -10), Sangrepokita.transform.rotation);
+			pSangrepokita = Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 1, -10), Sangrepokita.transform.rotation);
 			vida -= 10;
 			barravida2.vida -= 10;
 

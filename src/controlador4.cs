@@ -238,7 +238,7 @@ public class controlador4 : MonoBehaviour
                     {
                        
                         // Uses sla's rotation for the sla2 instance.
-                        psla2 = (GameObject)Instantiate(sla2, new Vector3(this.transform.position.x, this.transform.position.y + 2f, -10f), sla.transform.rotation);
+                        psla2 = Instantiate(sla2, new Vector3(this.transform.position.x, this.transform.position.y + 2f, -10f), sla.transform.rotation);
                         sl = true;
                     }
                     if (tiempogolpe2 > 1f)
@@ -255,7 +255,7 @@ public class controlador4 : MonoBehaviour
                     // the flags clear at 1 s.
                     if (tiempogolpe > 0.5f && !sl)
                     {
-                        psla = (GameObject)Instantiate(sla, new Vector3(this.transform.position.x+0.5f, this.transform.position.y + 1f, -10f), sla.transform.rotation);
+                        psla = Instantiate(sla, new Vector3(this.transform.position.x+0.5f, this.transform.position.y + 1f, -10f), sla.transform.rotation);
                         sl = true;
                     }
                     if (tiempogolpe > 1f)
@@ -310,7 +310,7 @@ public class controlador4 : MonoBehaviour
                     // seconds, and golpeado is cleared with it.
                     if (tiempocaido > 1f && !sncaido)
                     {
-                        pcaido = (GameObject)Instantiate(scaido, new Vector3(this.transform.position.x + 2f, this.transform.position.y, -10f), sespada.transform.rotation);
+                        pcaido = Instantiate(scaido, new Vector3(this.transform.position.x + 2f, this.transform.position.y, -10f), sespada.transform.rotation);
                         sncaido = true;
                     }
                     if (tiempocaido > 5.3f)
@@ -338,7 +338,7 @@ public class controlador4 : MonoBehaviour
                     // flag is reset at 1.2 s when the attack ends.
                     if (tiempoa2 > 0.7f && !poderlanzado)
                     {
-                        pspoder = (GameObject)Instantiate(spoder, new Vector3(this.transform.position.x + 1f, this.transform.position.y + 1f, -10f), spoder.transform.rotation);
+                        pspoder = Instantiate(spoder, new Vector3(this.transform.position.x + 1f, this.transform.position.y + 1f, -10f), spoder.transform.rotation);
                         bpspatada = true;
                         poder -= 50;
                         barravidan4.vida3 -= 50;
@@ -358,8 +358,8 @@ public class controlador4 : MonoBehaviour
                     // The special fires once at 1.7 s and costs 150, which it needs to start.
                     if (tiempoa3 > 1.7f && !ps2)
                     {
-                        pspoder3 = (GameObject)Instantiate(spoder3, new Vector3(this.transform.position.x + 2.5f, this.transform.position.y + 0.1f, -10f), spoder3.transform.rotation);
-                        pspoder2 = (GameObject)Instantiate(spoder2, new Vector3(this.transform.position.x + 2.5f, this.transform.position.y, -10f), spoder3.transform.rotation);
+                        pspoder3 = Instantiate(spoder3, new Vector3(this.transform.position.x + 2.5f, this.transform.position.y + 0.1f, -10f), spoder3.transform.rotation);
+                        pspoder2 = Instantiate(spoder2, new Vector3(this.transform.position.x + 2.5f, this.transform.position.y, -10f), spoder3.transform.rotation);
                         // enemy4 reads this flag to apply the damage and then clears it.
                         pespecial = true;
                         poder -= 150;
@@ -415,7 +415,7 @@ public class controlador4 : MonoBehaviour
                 // starts and lasts 1 second through cubrido, which also blocks re-triggering.
                 if (mButtonC.isDown && !cubrido)
                 {
-                    pecubriendo = (GameObject)Instantiate(ecubriendo, new Vector3(this.transform.position.x, this.transform.position.y, -10f), ecubriendo.transform.rotation);
+                    pecubriendo = Instantiate(ecubriendo, new Vector3(this.transform.position.x, this.transform.position.y, -10f), ecubriendo.transform.rotation);
                     cubrido = true;
                     poder -= 20;
                     barravidan4.vida3 -= 20;
@@ -443,7 +443,7 @@ public class controlador4 : MonoBehaviour
                     ataque4 = true;
                     // golpe records the chosen attack, but nothing here reads it.
                     golpe = 2;
-                    pspatada = (GameObject)Instantiate(spatada, new Vector3(this.transform.position.x + 2f, this.transform.position.y, -10f), sespada.transform.rotation);
+                    pspatada = Instantiate(spatada, new Vector3(this.transform.position.x + 2f, this.transform.position.y, -10f), sespada.transform.rotation);
                     bpspatada = true;
                     slah = true;
                 }                
@@ -453,7 +453,7 @@ public class controlador4 : MonoBehaviour
                     anim.CrossFade("attack3");
                     ataque2 = true;
                     golpe = 4;
-                    pspatada = (GameObject)Instantiate(spatada, new Vector3(this.transform.position.x + 2f, this.transform.position.y, -10f), sespada.transform.rotation);
+                    pspatada = Instantiate(spatada, new Vector3(this.transform.position.x + 2f, this.transform.position.y, -10f), sespada.transform.rotation);
                 }
 
                 if (mButtonE.isDown && !ataque && !ataque2 && !ataque3 && !ataque4 && !golpeado && !caido)
@@ -461,7 +461,7 @@ public class controlador4 : MonoBehaviour
                     anim.CrossFade("attack1");
                     ataque = true;
                     golpe = 1;
-                    psespada = (GameObject)Instantiate(sespada, new Vector3(this.transform.position.x + 2f, this.transform.position.y, -10f), sespada.transform.rotation);
+                    psespada = Instantiate(sespada, new Vector3(this.transform.position.x + 2f, this.transform.position.y, -10f), sespada.transform.rotation);
                     bsespada = true;
                 }
             }
@@ -488,7 +488,7 @@ public class controlador4 : MonoBehaviour
             caido = false;
             anim.CrossFade("death");
             golpeado = true;
-            pSangrepokita = (GameObject)Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 1f, -10f), Sangrepokita.transform.rotation);
+            pSangrepokita = Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 1f, -10f), Sangrepokita.transform.rotation);
             vida -= 10;
             barravidan4.vida -= 10;            
         }
@@ -501,7 +501,7 @@ public class controlador4 : MonoBehaviour
             caido = false;
             anim.CrossFade("death");
             golpeado = true;
-            pSangrepokita = (GameObject)Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 1f, -10f), Sangrepokita.transform.rotation);
+            pSangrepokita = Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 1f, -10f), Sangrepokita.transform.rotation);
             vida -= 15;
             barravidan4.vida -= 15;			
         }

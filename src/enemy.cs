@@ -115,7 +115,7 @@ public class enemy : MonoBehaviour {
             golpeado = false;
             anim.CrossFade("recover");
             caido = true;
-            pSangrepokita = (GameObject)Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 2f, -10f), Sangremucha.transform.rotation);
+            pSangrepokita = Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 2f, -10f), Sangremucha.transform.rotation);
             vida -= 10;
             barravida.vida2 += 10;
         }
@@ -137,13 +137,13 @@ public class enemy : MonoBehaviour {
                 caido = false;
                 anim.CrossFade("Beaten");
                 golpeado = true;
-                pSangrepokita = (GameObject)Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 1f, -10f), Sangrepokita.transform.rotation);
+                pSangrepokita = Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 1f, -10f), Sangrepokita.transform.rotation);
                 vida -= 5;
                 barravida.vida2 += 5;
             }
             else
             {
-                pcubriendo = (GameObject)Instantiate(ecubriendo, new Vector3(this.transform.position.x, this.transform.position.y + 0.1f, -10f), this.transform.rotation);
+                pcubriendo = Instantiate(ecubriendo, new Vector3(this.transform.position.x, this.transform.position.y + 0.1f, -10f), this.transform.rotation);
             }
         }
 
@@ -164,13 +164,13 @@ public class enemy : MonoBehaviour {
                 golpeado = false;
                 anim.CrossFade("Beaten");
                 golpeado = true;
-                pSangrepokita = (GameObject)Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 1f, -10f), Sangrepokita.transform.rotation);
+                pSangrepokita = Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 1f, -10f), Sangrepokita.transform.rotation);
                 vida -= 5;
                 barravida.vida2 += 5;
             }
             else
             {
-                pcubriendo = (GameObject)Instantiate(ecubriendo, new Vector3(this.transform.position.x, this.transform.position.y + 0.1f, -10f), this.transform.rotation);
+                pcubriendo = Instantiate(ecubriendo, new Vector3(this.transform.position.x, this.transform.position.y + 0.1f, -10f), this.transform.rotation);
             }
         }
         if (collision.gameObject.name == ("FireBeamMobile(Clone)") && !caido)
@@ -258,7 +258,7 @@ public class enemy : MonoBehaviour {
                     barravida.vida2 += 50;
                     anim.CrossFade("recover");
                     caido = true;
-                    pSangrepokita = (GameObject)Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 1f,11.33f), Sangrepokita.transform.rotation);
+                    pSangrepokita = Instantiate(Sangrepokita, new Vector3(this.transform.position.x, this.transform.position.y + 1f,11.33f), Sangrepokita.transform.rotation);
                     controlador.pespecial = false;
                 }
                 if (bmover)
@@ -327,7 +327,7 @@ public class enemy : MonoBehaviour {
                         // the 1.5-second wait.
                         if (!caido && !golpeado)
                         {
-                            psla = (GameObject)Instantiate(sla, new Vector3(this.transform.position.x , this.transform.position.y+2f, -10f), sla.transform.rotation);
+                            psla = Instantiate(sla, new Vector3(this.transform.position.x , this.transform.position.y+2f, -10f), sla.transform.rotation);
                         }
                         slah = false;
                     }
@@ -377,8 +377,8 @@ public class enemy : MonoBehaviour {
                         anim.CrossFade("Roar");
                         // The Roar kick effect is cleaned up after 1 second through bpspatada and
                         // the shared tiemposonidos timer.
-                        pspatada = (GameObject)Instantiate(spatada, new Vector3(this.transform.position.x -2f, this.transform.position.y , -10f), sespada.transform.rotation);
-                        pspoder = (GameObject)Instantiate(spoder, new Vector3(this.transform.position.x -1f, this.transform.position.y + 1.3f, -10f), spoder.transform.rotation);
+                        pspatada = Instantiate(spatada, new Vector3(this.transform.position.x -2f, this.transform.position.y , -10f), sespada.transform.rotation);
+                        pspoder = Instantiate(spoder, new Vector3(this.transform.position.x -1f, this.transform.position.y + 1.3f, -10f), spoder.transform.rotation);
                         ataque2 = true;
                         bpspatada = true;
                         if (!slah)
@@ -392,7 +392,7 @@ public class enemy : MonoBehaviour {
                     if (accion > 0.3f && accion < 0.5f)
                     {
                         anim.CrossFade("Attack20");
-                        pspatada = (GameObject)Instantiate(spatada, new Vector3(this.transform.position.x +2f, this.transform.position.y, -10.33f), sespada.transform.rotation);
+                        pspatada = Instantiate(spatada, new Vector3(this.transform.position.x +2f, this.transform.position.y, -10.33f), sespada.transform.rotation);
                         bpspatada = true;
                         ataque4 = true;
                     }
@@ -442,7 +442,7 @@ public class enemy : MonoBehaviour {
                     // pauses movement and new actions for 1.6 seconds.
                     if (tiempoa4 > 1f && !actip2)
                     {
-                        pspoder2 = (GameObject)Instantiate(spoder2, new Vector3(this.transform.position.x - 2f, this.transform.position.y +0.1f, -10f), spoder.transform.rotation);
+                        pspoder2 = Instantiate(spoder2, new Vector3(this.transform.position.x - 2f, this.transform.position.y +0.1f, -10f), spoder.transform.rotation);
                         pespecial = true;
                         pespecialb = true;
                         actip2 = true;
