@@ -479,7 +479,7 @@ public class controlador4 : MonoBehaviour
         // Hits are matched by the other object's name, so renaming those objects in the scene or
         // prefab silently stops the damage. Shield, a fall or the special make the fighter ignore
         // these hits.
-        if (collision.gameObject.name == ("SPKIKES_BOWL") && !caido && !cubrido && !ataque3)
+        if (collision.gameObject.name == "SPKIKES_BOWL" && !caido && !cubrido && !ataque3)
         {
             ataque = false;
             ataque2 = false;
@@ -492,7 +492,7 @@ public class controlador4 : MonoBehaviour
             vida -= 10;
             barravidan4.vida -= 10;            
         }
-        if (collision.gameObject.name == ("DARKNESS_WARLORD_SHIELD") && !caido && !cubrido && !ataque3)
+        if (collision.gameObject.name == "DARKNESS_WARLORD_SHIELD" && !caido && !cubrido && !ataque3)
         {
             ataque = false;
             ataque2 = false;
@@ -506,7 +506,7 @@ public class controlador4 : MonoBehaviour
             barravidan4.vida -= 15;			
         }
         // The guard blocks this hit too. It knocks the fighter down and starts the knockback.
-        if (collision.gameObject.name == ("BlackTrailMobile(Clone)") && !caido && !cubrido && !ataque3)
+        if (collision.gameObject.name == "BlackTrailMobile(Clone)" && !caido && !cubrido && !ataque3)
         {
             ataque = false;
             ataque2 = false;

@@ -103,7 +103,7 @@ public class enemy : MonoBehaviour {
     {
         // Foot hits always land, with no block roll and no caido check, so a fall can be extended
         // by repeated kicks.
-        if (collision.gameObject.name == ("Bip02_R_Toe0Nub"))
+        if (collision.gameObject.name == "Bip02_R_Toe0Nub")
         {
             ataque = false;
             ataque2 = false;
@@ -120,7 +120,7 @@ public class enemy : MonoBehaviour {
             barravida.vida2 += 10;
         }
 
-        if (collision.gameObject.name == ("Bip02_L_Hand") && !caido)
+        if (collision.gameObject.name == "Bip02_L_Hand" && !caido)
         {
             // A fresh roll for each hit: above 0.5 it lands for 5 damage, otherwise only the block
             // effect spawns and no damage is taken.
@@ -149,7 +149,7 @@ public class enemy : MonoBehaviour {
 
         // This hand is checked against golpeado, not caido, so it can hit the opponent while it is
         // down.
-        if (collision.gameObject.name == ("Bip02_R_Hand") && !golpeado)
+        if (collision.gameObject.name == "Bip02_R_Hand" && !golpeado)
         {
             escudo = Random.value;
             if (escudo > 0.5f)
@@ -173,7 +173,7 @@ public class enemy : MonoBehaviour {
                 pcubriendo = Instantiate(ecubriendo, new Vector3(this.transform.position.x, this.transform.position.y + 0.1f, -10f), this.transform.rotation);
             }
         }
-        if (collision.gameObject.name == ("FireBeamMobile(Clone)") && !caido)
+        if (collision.gameObject.name == "FireBeamMobile(Clone)" && !caido)
         {
             ataque = false;
             ataque2 = false;
