@@ -200,8 +200,7 @@ public class enemy : MonoBehaviour {
     void Update () {
         if (vida > 0)
         {
-            // This watches controlador.perdio, not controlador4. The round only ends when that
-            // script's flag is set.
+            // The round ends when the level-one player, controlador, sets its perdio flag.
             if (controlador.perdio)
             {
                 anim.CrossFade("Victory");

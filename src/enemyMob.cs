@@ -76,7 +76,7 @@ public class enemyMob : MonoBehaviour
         slah = false;
         tiempogolpe = 0f;
         izq = false;
-        // Same starting values the level-four enemy uses: 300 health, 0 damage taken.
+        // The level-three bar starts full, as enemy3 sets it: 300 health, 0 damage taken.
         barravida3.vida = 300;
         barravida3.vida2 = 0;
         barravida3.vida3 = 256;
